@@ -361,8 +361,7 @@ namespace AddsHandler
         /// </summary>
         public static void showInterstitialAdd()
         {
-            // Throws if no interstitial has been created yet, since the field is then null.
-            if (_interstitial.IsLoaded())
+            if (_interstitial != null && _interstitial.IsLoaded())
             {
                 _interstitial.Show();
 
