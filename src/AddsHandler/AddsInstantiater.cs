@@ -319,9 +319,16 @@ namespace AddsHandler
         public static void cacheBannerAdd()
         {
 
-            // Each call creates a new BannerView and replaces the stored one.
+            // Each call creates a new BannerView and destroys the one it replaces, whose events are
+            // no longer heard.
             string _localID = _addMobIntestitalBannerID;
 
+            if (_bannerView != null)
+            {
+                _bannerView.OnAdLoaded -= OnBannerAddLoaded;
+                _bannerView.OnAdFailedToLoad -= OnFailedToLoadBanner;
+                _bannerView.Destroy();
+            }
             _bannerView = new BannerView(_localID, _intestBannerSize, _intestBannerPosition);
             AddsTest._debugLog += "\n Banner Add Requested";
             _bannerView.OnAdLoaded += OnBannerAddLoaded;
@@ -346,7 +353,12 @@ namespace AddsHandler
             }
 
             string _intestitialsID = _addMobIntestitalID;
-            // A new InterstitialAd is created for each request, with its own handlers.
+            // A new InterstitialAd is created for each request, with its own handlers; the one it
+            // replaces is destroyed.
+            if (_interstitial != null)
+            {
+                _interstitial.Destroy();
+            }
             _interstitial = new InterstitialAd(_intestitialsID);
             _interstitial.OnAdLoaded += onIntestitialLoaded;
             _interstitial.OnAdFailedToLoad += OnAddFailedtoLoad;

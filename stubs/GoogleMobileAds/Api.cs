@@ -140,6 +140,14 @@ namespace GoogleMobileAds.Api
         }
 
         /// <summary>
+        /// Releases the ad; one on the screen stays until the player closes it.
+        /// </summary>
+        public void Destroy()
+        {
+            loaded = false;
+        }
+
+        /// <summary>
         /// True from its load until it is shown.
         /// </summary>
         public bool IsLoaded()
