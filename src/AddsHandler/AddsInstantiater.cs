@@ -18,7 +18,7 @@ namespace AddsHandler
         /// <summary>
         /// Banner ID provided by admob.
         /// </summary>
-        private static string _addMobIntestitalBannerID;
+        private static string _addMobBannerID;
 
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace AddsHandler
         public static bool _bannerAddCacheStatus;
 
         //Banner size and location.
-        private static AdSize _intestBannerSize;
-        private static AdPosition _intestBannerPosition;
+        private static AdSize _bannerAddSize;
+        private static AdPosition _bannerAddPosition;
 
         //event register
         private static bool _chartBoostEventRegister;
@@ -105,7 +105,7 @@ namespace AddsHandler
         /// <param name="_bannerAddId">Banner Add Unique Id.</param>
         public static void setBannerAddsID(string _bannerAddId)
         {
-            _addMobIntestitalBannerID = _bannerAddId;
+            _addMobBannerID = _bannerAddId;
         }
         /// <summary>
         /// Sets the start application identifier.
@@ -151,8 +151,8 @@ namespace AddsHandler
         /// <param name="_localPosition">Local position.</param>
         public static void setBannerSizeAndLocation(AdSize _localSize, AdPosition _localPosition)
         {
-            _intestBannerSize = _localSize;
-            _intestBannerPosition = _localPosition;
+            _bannerAddSize = _localSize;
+            _bannerAddPosition = _localPosition;
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace AddsHandler
 
             // Each call creates a new BannerView and destroys the one it replaces, whose events are
             // no longer heard.
-            string _localID = _addMobIntestitalBannerID;
+            string _localID = _addMobBannerID;
 
             if (_bannerView != null)
             {
@@ -329,7 +329,7 @@ namespace AddsHandler
                 _bannerView.OnAdFailedToLoad -= OnFailedToLoadBanner;
                 _bannerView.Destroy();
             }
-            _bannerView = new BannerView(_localID, _intestBannerSize, _intestBannerPosition);
+            _bannerView = new BannerView(_localID, _bannerAddSize, _bannerAddPosition);
             AddsTest._debugLog += "\n Banner Add Requested";
             _bannerView.OnAdLoaded += OnBannerAddLoaded;
             _bannerView.OnAdFailedToLoad += OnFailedToLoadBanner;
