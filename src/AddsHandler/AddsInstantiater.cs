@@ -321,15 +321,13 @@ namespace AddsHandler
 
             // Each call creates a new BannerView and destroys the one it replaces, whose events are
             // no longer heard.
-            string _localID = _addMobBannerID;
-
             if (_bannerView != null)
             {
                 _bannerView.OnAdLoaded -= OnBannerAddLoaded;
                 _bannerView.OnAdFailedToLoad -= OnFailedToLoadBanner;
                 _bannerView.Destroy();
             }
-            _bannerView = new BannerView(_localID, _bannerAddSize, _bannerAddPosition);
+            _bannerView = new BannerView(_addMobBannerID, _bannerAddSize, _bannerAddPosition);
             AddsTest._debugLog += "\n Banner Add Requested";
             _bannerView.OnAdLoaded += OnBannerAddLoaded;
             _bannerView.OnAdFailedToLoad += OnFailedToLoadBanner;
@@ -352,14 +350,13 @@ namespace AddsHandler
                 return;
             }
 
-            string _intestitialsID = _addMobIntestitalID;
             // A new InterstitialAd is created for each request, with its own handlers; the one it
             // replaces is destroyed.
             if (_interstitial != null)
             {
                 _interstitial.Destroy();
             }
-            _interstitial = new InterstitialAd(_intestitialsID);
+            _interstitial = new InterstitialAd(_addMobIntestitalID);
             _interstitial.OnAdLoaded += onIntestitialLoaded;
             _interstitial.OnAdFailedToLoad += OnAddFailedtoLoad;
             _interstitial.OnAdClosed += onAddClosed;
