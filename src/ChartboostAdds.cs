@@ -43,8 +43,8 @@ public class ChartboostAdds : MonoBehaviour {
 	/// <summary>
 	/// Sets the chart boost identifiers.
 	/// </summary>
-	/// <param name="_appID">Application I.</param>
-	/// <param name="_signatureID">Signature I.</param>
+	/// <param name="_appID">Application ID.</param>
+	/// <param name="_signatureID">Signature ID.</param>
 	public static void setChartBoostIDs(string _appID, string _signatureID)
 	{
 		AddsInstantiater.setChartBoostId (_appID, _signatureID);

@@ -6,7 +6,7 @@ using AddsHandler;
 public class UnityAdds : MonoBehaviour {
 
 	/// <summary>
-	/// Unity advert unity add I.
+	/// Unity advert unity add ID.
 	/// </summary>
 	[SerializeField]
 	private string _unityAddID;

@@ -40,11 +40,11 @@ namespace AddsHandler
         private static string _unityAddId;
 
         /// <summary>
-        /// The chart BO st app I.
+        /// The chart boost app ID.
         /// </summary>
         private static string _chartBoostAppId;
         /// <summary>
-        /// The chart boost signature I.
+        /// The chart boost signature ID.
         /// </summary>
         private static string _chartBoostSignatureId;
 
